@@ -155,9 +155,7 @@ namespace System.Windows.Media.Animation
 
         public List<Timeline> Children { get; } = new List<Timeline>();
 
-        public static string GetTargetName(Timeline element) => element.targetName;
         public static void SetTargetName(Timeline element, string name) => element.targetName = name;
-        public static string GetTargetProperty(Timeline element) => element.targetProperty;
         public static void SetTargetProperty(Timeline element, string path) => element.targetProperty = path;
 
         /// <summary>

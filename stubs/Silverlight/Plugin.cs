@@ -84,7 +84,7 @@ namespace Silverlight
                 line.Append($" scale {scale.ScaleX},{scale.ScaleY}");
             }
             line.AppendLine($" opacity {element.Opacity}");
-            foreach (var child in framework.Elements.Where(child => child != null))
+            foreach (var child in framework.Elements)
             {
                 line.Append(Print(child, depth + 1));
             }

@@ -122,7 +122,7 @@ static class Pages
     }
 
     /// <summary>Hover enlarges the swatch, leave shrinks it back, a click recolours the page.</summary>
-    public static Application AssertSwatches(string appName, Color backgroundOnHover)
+    public static void AssertSwatches(string appName, Color backgroundOnHover)
     {
         Application app = Start(appName);
         var swatches = app.Find<Canvas>("BackgroundSelectContainer").Children.Cast<FrameworkElement>().ToList();
@@ -135,6 +135,5 @@ static class Pages
         Assert.Equal((1d, 1d), (scale.ScaleX, scale.ScaleY));
         Plugin.Raise(app, "click:rectColorBox2");
         Assert.Equal(Colors.Red, app.Background());
-        return app;
     }
 }

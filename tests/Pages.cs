@@ -83,7 +83,7 @@ static class Pages
         {
             int weekday = (first + i) % 7;
             AssertCell(cells[i], "SMTWTFS"[weekday].ToString(), 57 * i, 5, WeekdayColour(weekday));
-            AssertCell(cells[days + i], (i + 1).ToString(), 57 * i, 34, i + 1 == DateTime.Now.Day ? Colors.Yellow : WeekdayColour(weekday));
+            AssertCell(cells[days + i], (i + 1).ToString(), 57 * i, 34, month.AddDays(i) == DateTime.Today ? Colors.Yellow : WeekdayColour(weekday));
         }
     }
 
@@ -103,7 +103,7 @@ static class Pages
         {
             int day = c - first + 1;
             AssertCell(cells[7 + c], day > 0 ? day.ToString() : "", 57 * (c % 7), 34 + 29 * (c / 7),
-                day == DateTime.Now.Day ? Colors.Yellow : WeekdayColour(c % 7));
+                month.AddDays(day - 1) == DateTime.Today ? Colors.Yellow : WeekdayColour(c % 7));
         }
     }
 

@@ -360,9 +360,9 @@ namespace SilverlightCalendar
                 nDate.FontSize = 22;
                 nDate.Name = "txtDay" + i.ToString();
                 nDate.Margin = new Thickness(iLeft, iTop, 0, 0);
-                // Only the day number is compared with today's, for whichever month is shown.
+                // Today's day number is yellow only while today's month of today's year is shown.
                 // Blank cells hold 0 and never match.
-                if (displayDayCount == DateTime.Now.Day)
+                if (displayDayCount == DateTime.Now.Day && selectedMonth + 1 == DateTime.Now.Month && currentYear == DateTime.Now.Year)
                 {
                     nDate.Foreground = new SolidColorBrush(Colors.Yellow);
                 }

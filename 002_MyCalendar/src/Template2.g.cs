@@ -294,7 +294,7 @@ namespace MyCalendar {
 				txtDay.FontFamily = new FontFamily("Arial");
 				txtDay.FontSize = 22d;
 				txtDay.Margin = new Thickness(totalPadding, totalWrap, 0, 0);
-				if (currentNumber == DateTime.Now.Day)
+				if (currentNumber == DateTime.Now.Day && selectedMonth + 1 == DateTime.Now.Month && currentYear == DateTime.Now.Year)
 					txtDay.Foreground = new SolidColorBrush(Colors.Yellow);
 				else
 					txtDay.Foreground = new SolidColorBrush(weekNameColor);

@@ -34,7 +34,7 @@ namespace SilverlightCalendar
         /// </summary>
         private string[] arrMonthList;
         /// <summary>
-        /// Weekday letters indexed 0 = Sunday to 6 = Saturday, the same numbering GetMalayDay
+        /// Weekday letters indexed 0 = Sunday to 6 = Saturday, the same numbering GetDayIndex
         /// returns.
         /// </summary>
         private string[] arrWeekList;
@@ -197,7 +197,7 @@ namespace SilverlightCalendar
         /// Maps a lower-case English day name, as produced from DayOfWeek, to a Sunday-based index
         /// from 0 to 6. Any other text yields 0.
         /// </summary>
-        private int GetMalayDay(string day)
+        private int GetDayIndex(string day)
         {
             int result = 0;
             switch (day)
@@ -238,7 +238,7 @@ namespace SilverlightCalendar
 
             //get the first day for the month (Monday/ Tuesday...) -> get the index (Monday= 1)
             DateTime d1 = new DateTime(currentYear, selectedMonth + 1, 1);
-            int firstDayIndex = GetMalayDay(d1.DayOfWeek.ToString().ToLower());
+            int firstDayIndex = GetDayIndex(d1.DayOfWeek.ToString().ToLower());
             
             //update month and year header text
             ScreenTextBlock.Text = arrMonthList[selectedMonth].ToString() + " " + currentYear.ToString();

@@ -162,7 +162,7 @@ namespace MyCalendar {
 			loadCalendar();
 		}
 		
-		private int GetMalayDay(string day) {
+		private int GetDayIndex(string day) {
 			int newDay=0;
 			
 			
@@ -197,7 +197,7 @@ namespace MyCalendar {
 
 			int maximumDays = DateTime.DaysInMonth(currentYear, selectedMonth + 1);
 			DateTime selectedDate = new DateTime(currentYear, selectedMonth + 1, 1);
-			int currentDayName = GetMalayDay(selectedDate.DayOfWeek.ToString().ToLower());
+			int currentDayName = GetDayIndex(selectedDate.DayOfWeek.ToString().ToLower());
 
 			ScreenTextBlock.Text = arrMonthList[selectedMonth].ToString() + " " + currentYear.ToString();
 			

@@ -197,7 +197,7 @@ namespace MyCalendar {
 
 			int maximumDays = DateTime.DaysInMonth(currentYear, selectedMonth + 1);
 			DateTime selectedDate = new DateTime(currentYear, selectedMonth + 1, 1);
-			int currentDayName = GetDayIndex(selectedDate.DayOfWeek.ToString().ToLower());
+			int firstDayIndex = GetDayIndex(selectedDate.DayOfWeek.ToString().ToLower());
 
 			ScreenTextBlock.Text = arrMonthList[selectedMonth].ToString() + " " + currentYear.ToString();
 			
@@ -207,14 +207,14 @@ namespace MyCalendar {
 
 			int fontSize = 22;
 			int padding = 57;
-			int dayOfWeek = currentDayName;
+			int dayOfWeek = firstDayIndex;
 			int totalDays = maximumDays;
-			bool isFullWeek = true;
-			int wrapWeekNumber = 5;
+			bool isWideLayout = true;
+			int headerTop = 5;
 
 			if (CalendarDaysContainer.Width < 685) {
 				totalDays += dayOfWeek;
-				isFullWeek = false;
+				isWideLayout = false;
 				dayOfWeek = 0;
 			}
 			
@@ -222,7 +222,7 @@ namespace MyCalendar {
 			Color weekNameColor = Colors.Black;
 			for (int i = 1; i <= totalDays; i++) {
 				
-				if (!isFullWeek && i > 7) {
+				if (!isWideLayout && i > 7) {
 					break;
 				}
 							
@@ -234,11 +234,11 @@ namespace MyCalendar {
 				
 				int totalPadding = (i - 1) * padding;
 				
-				if (isFullWeek || (!isFullWeek && (i <= 7))) {
+				if (isWideLayout || (!isWideLayout && (i <= 7))) {
 					TextBlock txtWeek = new TextBlock();
 					txtWeek.FontFamily = new FontFamily("Arial");
 					txtWeek.FontSize = 20d;
-					txtWeek.Margin = new Thickness(totalPadding, wrapWeekNumber, 0, 0);
+					txtWeek.Margin = new Thickness(totalPadding, headerTop, 0, 0);
 					txtWeek.Foreground = new SolidColorBrush(weekNameColor);
 					txtWeek.Text = arrWeekList[dayOfWeek].ToString();
 					
@@ -255,17 +255,17 @@ namespace MyCalendar {
 			int wrapCount = 0;
 
 			// print days
-			if (!isFullWeek) {
+			if (!isWideLayout) {
 				dayOfWeek = 0;
 			} else {
-				dayOfWeek = currentDayName;
+				dayOfWeek = firstDayIndex;
 			}
 
 			for (int i = 1; i <= totalDays; i++) {
 				
 				int totalPadding = (i - 1) * padding;
 			
-				if (!isFullWeek) {
+				if (!isWideLayout) {
 					
 					if (i == ((7 * wrapCount) + 1))
 						wrapCount++;
@@ -276,8 +276,8 @@ namespace MyCalendar {
 				}
 
 				int currentNumber = i;
-				if (!isFullWeek) {
-					currentNumber = i - currentDayName;
+				if (!isWideLayout) {
+					currentNumber = i - firstDayIndex;
 					
 					if (currentNumber <= 0) {
 						currentNumber = 0;
@@ -289,10 +289,10 @@ namespace MyCalendar {
 				if (dayOfWeek == 0 || dayOfWeek == 6)
 					weekNameColor = Colors.Red;
 
-				int totalWrap = ((fontSize + 7) * wrapCount) + wrapWeekNumber;
+				int totalWrap = ((fontSize + 7) * wrapCount) + headerTop;
 				TextBlock txtDay = new TextBlock();
 				txtDay.FontFamily = new FontFamily("Arial");
-				txtDay.FontSize = 22d;
+				txtDay.FontSize = fontSize;
 				txtDay.Margin = new Thickness(totalPadding, totalWrap, 0, 0);
 				if (currentNumber == DateTime.Now.Day && selectedMonth + 1 == DateTime.Now.Month && currentYear == DateTime.Now.Year)
 					txtDay.Foreground = new SolidColorBrush(Colors.Yellow);

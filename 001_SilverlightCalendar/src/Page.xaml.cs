@@ -256,8 +256,8 @@ namespace SilverlightCalendar
             // Horizontal step between cells. Rows step down by iDayHeight + 7 = 29.
             int iDaySpace = 57;
             int iweekday = firstDayIndex;
-            int ihasData = iMonthDataCount;
-            bool showSunToSatHeader = true;
+            int iCellCount = iMonthDataCount;
+            bool isWideLayout = true;
             int iHeaderPosTop = 5;
 
             //check to determine if using both view for smaller layout
@@ -266,15 +266,15 @@ namespace SilverlightCalendar
                 // Narrow layout adds the leading blank cells to the count so dates land under the
                 // right weekday, and restarts the weekday at Sunday. In the example this gives 30
                 // + 3 = 33 cells.
-                ihasData = ihasData + iweekday;
-                showSunToSatHeader = false;
+                iCellCount = iCellCount + iweekday;
+                isWideLayout = false;
                 iweekday = 0;
             }
             Color txtdayColor = Colors.Black;
             //create weekday header
-            for (int i = 1; i <= ihasData; i++)
+            for (int i = 1; i <= iCellCount; i++)
             {
-                if (!showSunToSatHeader)
+                if (!isWideLayout)
                 {
                     // Narrow layout draws only the first seven headers, Sunday to Saturday, then
                     // leaves the loop.
@@ -291,7 +291,7 @@ namespace SilverlightCalendar
                 // at left 0 and shows the month's first weekday (W in the example).
                 int iLeft = (i - 1) * iDaySpace;
 
-                if (showSunToSatHeader || (!showSunToSatHeader && i <= 7))
+                if (isWideLayout || (!isWideLayout && i <= 7))
                 {
                     TextBlock textWeek = new TextBlock();
                     textWeek.FontFamily = new FontFamily("Arial");
@@ -312,17 +312,17 @@ namespace SilverlightCalendar
 
             // The date loop walks the weekday again from the same start the header loop used, so
             // each date's colour matches its header.
-            if (!showSunToSatHeader)
+            if (!isWideLayout)
             {
                 iweekday = 0;
             }
             else { iweekday = firstDayIndex; }
 
-            for (int i = 1; i <= ihasData; i++)
+            for (int i = 1; i <= iCellCount; i++)
             {
                 //adjust left for sunday-satday
                 int iLeft = (i - 1) * iDaySpace;
-                if (!showSunToSatHeader)
+                if (!isWideLayout)
                 {
                     // Every seventh cell starts a new row, and the left offset restarts with it. i
                     // = 1 sets row 1, and i = 8 sets row 2 with left (8-1-7)*57 = 0.
@@ -336,7 +336,7 @@ namespace SilverlightCalendar
                 
                 //reduce month data count 
                 int displayDayCount = i;
-                if (!showSunToSatHeader)
+                if (!isWideLayout)
                 {
                     // Cells before the first weekday get values of zero or less and are shown
                     // blank. In the example i = 1..3 are blank and i = 4 shows 1.
@@ -357,7 +357,7 @@ namespace SilverlightCalendar
 
                 TextBlock nDate = new TextBlock();
                 nDate.FontFamily = new FontFamily("Arial");
-                nDate.FontSize = 22;
+                nDate.FontSize = iDayHeight;
                 nDate.Name = "txtDay" + i.ToString();
                 nDate.Margin = new Thickness(iLeft, iTop, 0, 0);
                 // Today's day number is yellow only while today's month of today's year is shown.
